@@ -1,0 +1,11 @@
+using TelneRel.Shared.DTO;
+
+namespace TelneRel.PlayerComponent.AppicationBusinessRules.Service
+{
+    public interface IPlayerService
+    {
+        PlayerDTO AddNewPlayer(PlayerDTO playerDTO);
+
+        PlayerDTO GetPlayer();
+    }
+}

@@ -1,0 +1,10 @@
+using DorviZo.Model.Common;
+using Shared.Infrastructure;
+
+namespace DorviZo.Model.CheckpointModel.Repository
+{
+    public interface ICheckpointRepository : IRepository<Checkpoint, ID>
+    {
+        Checkpoint GetActiveCheckpoint();
+    }
+}

@@ -1,0 +1,7 @@
+namespace TelneRel.Utility.DDD
+{
+    public interface Entity
+    {
+        string ID { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TelneRel.Utility.DDD
+{
+    public interface IDTO
+    {
+        string ID { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using TelneRel.Shared.DTO;
+
+namespace TelneRel.StatisticComponent.FrameworkDriverLayer.Driver
+{
+    public interface IMonitoringSectionDriver
+    {
+        MonitoringSectionDTO GetActiveMonitoringSection();
+    }
+}

@@ -1,0 +1,10 @@
+using TelneRel.Shared.DTO;
+
+namespace TelneRel.PlayerComponent.InterfaceAdapterLayer.Controller
+{
+    public interface IPlayerController
+    {
+        PlayerDTO AddNewPlayer(PlayerDTO playerDTO);
+        PlayerDTO GetPlayer();
+    }
+}

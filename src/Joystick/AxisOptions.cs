@@ -1,0 +1,6 @@
+public enum AxisOptions
+{
+    Both = 0,
+    Horizontal = 1,
+    Vertical = 2
+}

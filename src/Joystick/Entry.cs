@@ -1,0 +1,6 @@
+internal enum Entry
+{
+    None = 0,
+    Left = 1,
+    Right = 2
+}
