@@ -144,6 +144,7 @@ namespace DorviZo.Controller{
                 foreach (GameObjectDTO dto in this.tempCoins){
                     if (dto.ID.Equals(gameObjectDTO.ID)){
                         checkpointController.RegisterCollectedCoin(dto);
+                        LevelController.IncreaseCoinCounter();
                         MonitoringSectionDTO monitoringSectionDTO = await monitoringSectionController.GetActiveMonitoringSection();
                         if(monitoringSectionDTO != null){
                             return await playerService.RegisterAttemptCoinCollected(monitoringSectionDTO);

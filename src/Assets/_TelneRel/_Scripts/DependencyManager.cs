@@ -11,8 +11,6 @@ using TelneRel.StatisticComponent.AppicationBusinessRules.Service;
 using TelneRel.StatisticComponent.FrameworkDriverLayer.Driver;
 using TelneRel.StatisticComponent.FrameworkDriverLayer.Router;
 using TelneRel.StatisticComponent.InterfaceAdapterLayer.Controller;
-using TelneRel.UnityInteractionComponent.Controller;
-using TelneRel.UnityInteractionComponent.Model.Service;
 using TelneRel.UnityInteractionComponent.View;
 using Zenject;
 

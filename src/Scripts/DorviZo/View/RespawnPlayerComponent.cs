@@ -136,7 +136,7 @@ namespace DorviZo.View
             foreach (GameObject deactivatedTrigger in new List<GameObject>(gameObjectStateManager.DeactivedTriggers))
             {            
                 deactivatedTrigger.SetActive(true);
-                gameObjectStateManager.RemoveDeactivatedGameObject(deactivatedTrigger);
+                gameObjectStateManager.RemoveDeactivatedTrigger(deactivatedTrigger);
             }
         }
         private void ResetPlatforms()

@@ -21,16 +21,34 @@ namespace TelneRel.UnityInteractionComponent.Controller
 
         public MonitoringSectionSimpleDTO ActivateEnteredMonitoringSection(MonitoringSectionSimpleDTO monitoringSectionSimpleDTO, EntityDTO entityDTO)
         {
+            if (this.playerController.ConfirmColliderIsPlayer(entityDTO) != null)
+            {
+                MonitoringSectionSimpleDTO activatedMonitoringSection = this.monitoringSectionService.ActivateMonitoringSection(monitoringSectionSimpleDTO);
+                this.statisticController.RegisterMonitoringSectionActivationTime();
+                return activatedMonitoringSection;
+            }
+
             return null;
         }
 
         public MonitoringSectionSimpleDTO DeactivateExitedMonitoringSection(MonitoringSectionSimpleDTO monitoringSectionSimpleDTO, EntityDTO entityDTO)
         {
+            if (this.playerController.ConfirmColliderIsPlayer(entityDTO) != null)
+            {
+                this.statisticController.CompileStatisticalData();
+                return this.monitoringSectionService.DeactivateMonitoringSection();
+            }
+
             return null;
         }
 
         public MonitoringSectionSimpleDTO PlayerReachedCheckpoint(CheckpointDTO checkpointDTO, EntityDTO entityDTO)
         {
+            if (this.playerController.ConfirmColliderIsPlayer(entityDTO) != null)
+            {
+                return this.monitoringSectionService.PlayerReachedCheckpoint(checkpointDTO);
+            }
+
             return null;
         }
     }

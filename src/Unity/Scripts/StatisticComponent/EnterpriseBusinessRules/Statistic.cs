@@ -262,7 +262,7 @@ namespace TelneRel.StatisticComponent.EnterpriseBusinessRules
 
         public void CalculateAverageDecisionTime(int numberCriticalPositions)
         {
-            int sumInteractionTimes = 0;
+            float sumInteractionTimes = 0;
 
             foreach(float interactionTime in this.criticalPositionDecisionTimeList)
             {

@@ -1,4 +1,3 @@
-using TelneRel.Shared.Util;
 using TelneRel.Utility.DDD;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using TelneRel.Shared.Util;
 using TelneRel.StatisticComponent.EnterpriseBusinessRules;
 using TelneRel.StatisticComponent.EnterpriseBusinessRules.DTO;
 using TelneRel.Utility.Infrastructure;

@@ -1,5 +1,4 @@
 using TelneRel.Shared.DTO;
-using TelneRel.StatisticComponent.AppicationBusinessRules.Directive;
 using TelneRel.StatisticComponent.AppicationBusinessRules.Repository;
 using TelneRel.StatisticComponent.EnterpriseBusinessRules;
 using TelneRel.StatisticComponent.EnterpriseBusinessRules.DTO;

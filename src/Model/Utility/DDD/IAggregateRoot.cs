@@ -1,0 +1,6 @@
+namespace Shared.DDDUtils
+{
+    public interface IAggregateRoot
+    {
+    }
+}
