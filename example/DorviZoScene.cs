@@ -67,7 +67,7 @@ namespace Example
             scene.Spikes = Engine.Spawn("HZ001", null, 12, 0);
             Engine.Add<Collider2D>(scene.Spikes);
             scene.Poison = Engine.Spawn("HZ002", null, 20, 0, false);
-            scene.PoisonParticles = Engine.Spawn("Poison Particles", scene.Poison, 20, 0);
+            scene.PoisonParticles = Engine.Spawn("Poison Particles", scene.Poison);
             Engine.Add<ParticleSystem>(scene.PoisonParticles);
             Engine.Add<ApplyPoisonDamage>(scene.PoisonParticles);
             scene.PoisonPlatform = Engine.Spawn("Poison Platform", null, 22, 0, false);
@@ -87,8 +87,8 @@ namespace Example
             scene.Section = Engine.Spawn("MS001", null, 30, 0);
             scene.Entry = Trigger("Entry", scene.Section);
             Engine.Add<EnterMonitoringSectionComponent>(scene.Entry, ("onEnteringMonitoringSectionEvent", onEnteringMonitoringSection));
-            scene.OuterWall = Engine.Spawn("Outer Wall", scene.Section, 29, 0, false);
-            scene.EnemyA = Engine.Spawn("Enemy A", scene.Section, 35, 0, false);
+            scene.OuterWall = Engine.Spawn("Outer Wall", scene.Section, -1, 0, false);
+            scene.EnemyA = Engine.Spawn("Enemy A", scene.Section, 5, 0, false);
             scene.EnemyA.tag = "EN001";
             GameObject outerWallManager = Engine.Spawn("Outer Wall Manager", scene.Section);
             ActivateInvisibleOuterWallComponent outerWall = Engine.Add<ActivateInvisibleOuterWallComponent>(outerWallManager, ("invisibleOuterWallGameObject", scene.OuterWall), ("enemiesGameObject", new List<GameObject> { scene.EnemyA }));
@@ -97,13 +97,13 @@ namespace Example
             Engine.Add<ExitMonitoringSectionComponent>(scene.Exit, ("onExitingMonitoringSectionEvent", onExitingMonitoringSection));
 
             scene.PathHard = Engine.Spawn("PA001", scene.Section);
-            scene.InnerWall1 = Engine.Spawn("Inner Wall 1", scene.PathHard, 31, 0, false);
-            scene.InnerWall2 = Engine.Spawn("Inner Wall 2", scene.PathHard, 39, 0, false);
+            scene.InnerWall1 = Engine.Spawn("Inner Wall 1", scene.PathHard, 1, 0, false);
+            scene.InnerWall2 = Engine.Spawn("Inner Wall 2", scene.PathHard, 9, 0, false);
             ActivateInvisibleInnerWallComponent innerWall = Engine.Add<ActivateInvisibleInnerWallComponent>(scene.PathHard, ("invisibleInnerWallGameObject1", scene.InnerWall1), ("invisibleInnerWallGameObject2", scene.InnerWall2));
             Engine.Listen(scene.PathHard, onLockingPath, innerWall.ActivateInvisibleInnerWall);
             scene.LockPathHard = Trigger("Lock Path", scene.PathHard);
             Engine.Add<LockPathComponent>(scene.LockPathHard, ("onLockingPathEvent", onLockingPath));
-            scene.EnemyB = Engine.Spawn("Enemy B", scene.PathHard, 36, 0, false);
+            scene.EnemyB = Engine.Spawn("Enemy B", scene.PathHard, 6, 0, false);
             scene.EnemyB.tag = "EN002";
             scene.EnemyTrigger = Trigger("Enemy Trigger", scene.PathHard);
             Engine.Add<ActivateEnemyComponent>(scene.EnemyTrigger, ("enemiesGameObject", new List<GameObject> { scene.EnemyB }));

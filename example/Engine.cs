@@ -34,7 +34,7 @@ namespace Example
         {
             GameObject gameObject = new GameObject(name);
             gameObject.transform.parent = (parent ?? Root).transform;
-            gameObject.transform.position = new Vector3(x, y, 0);
+            gameObject.transform.localPosition = new Vector3(x, y, 0);
             gameObject.SetActive(active);
             return gameObject;
         }

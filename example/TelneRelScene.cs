@@ -78,7 +78,7 @@ namespace Example
                 List<GameObject> criticalPositions = new List<GameObject>();
                 foreach (string criticalPositionID in CriticalPositionIDs[section - 1])
                 {
-                    GameObject criticalPosition = Trigger(criticalPositionID, sectionObject, section * 10 + 2, 0);
+                    GameObject criticalPosition = Trigger(criticalPositionID, sectionObject, 2, 0);
                     Engine.Add<StatisticView>(criticalPosition);
                     scene.CriticalPositions[criticalPositionID] = criticalPosition;
                     criticalPositions.Add(criticalPosition);

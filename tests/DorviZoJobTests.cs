@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using DorviZo.Controller;
 using DorviZo.Model.CheckpointModel.Repository;
 using DorviZo.Model.Common;
@@ -37,15 +38,15 @@ namespace Tests
         }
 
         [Fact]
-        public void SetUpRefusesPotionIdsAndHealValuesThatDifferInCount()
+        public async Task SetUpRefusesPotionIdsAndHealValuesThatDifferInCount()
         {
-            Assert.Equal(0.5, scene.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO("PO002")).Result.Heal);
-            Assert.Equal(0.1, scene.Container.Resolve<IHazardController>().GetHazardByID(new GameObjectDTO("HZ002")).Result.DamageOutput);
+            Assert.Equal(0.5, (await scene.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO("PO002"))).Heal);
+            Assert.Equal(0.1, (await scene.Container.Resolve<IHazardController>().GetHazardByID(new GameObjectDTO("HZ002"))).DamageOutput);
 
             DorviZoScene refused = DorviZoScene.Build(new List<double> { 0.3 });
 
             Assert.Contains("ArgumentException: Please verify that every property has been set for each potion instance.", Log);
-            Assert.Null(refused.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO("PO001")).Result);
+            Assert.Null(await refused.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO("PO001")));
         }
 
         [Fact]
@@ -79,7 +80,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CollectiblesAreRecordedAtTheCheckpointAndHidden()
+        public async Task CollectiblesAreRecordedAtTheCheckpointAndHidden()
         {
             int coins = LevelController.CoinCounter;
             Enter(scene.Checkpoint1);
@@ -93,7 +94,7 @@ namespace Tests
             Assert.Equal(1f, scene.HealthBar.value);
             Assert.Equal(1, LastAttempt.CoinsCollected);
             Assert.Equal(coins + 1, LevelController.CoinCounter);
-            var checkpoint = scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint().Result;
+            var checkpoint = await scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint();
             Assert.Equal("PO001", checkpoint.CollectedPotions.Single().ID);
             Assert.Equal("CO001", checkpoint.CollectedCoins.Single().ID);
             Assert.False(scene.Potion1.activeSelf);
@@ -179,18 +180,18 @@ namespace Tests
         }
 
         [Fact]
-        public void ReachingACheckpointActivatesItAndDeactivatesThePreviousOne()
+        public async Task ReachingACheckpointActivatesItAndDeactivatesThePreviousOne()
         {
             Enter(scene.Checkpoint1);
             Enter(scene.Checkpoint2);
 
-            Assert.Equal("CP002", scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint().Result.ID);
+            Assert.Equal("CP002", (await scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint()).ID);
             Assert.False(scene.Container.Resolve<ICheckpointRepository>().GetByID(new ID("CP001")).Status.Value);
             Assert.Same(scene.ActiveCheckpointSprite, scene.Checkpoint2.GetComponent<SpriteRenderer>().sprite);
         }
 
         [Fact]
-        public void DeathRespawnsThePlayerAtTheActiveCheckpointWithTheLevelReset()
+        public async Task DeathRespawnsThePlayerAtTheActiveCheckpointWithTheLevelReset()
         {
             int coins = LevelController.CoinCounter;
             Enter(scene.Checkpoint1);
@@ -212,7 +213,7 @@ namespace Tests
             Assert.True(scene.Potion1.activeSelf && scene.Coin1.activeSelf && scene.Entry.activeSelf && scene.TimedPlatform.activeSelf);
             Assert.Equal(coins, LevelController.CoinCounter);
             Assert.False(scene.OuterWall.activeSelf || scene.InnerWall1.activeSelf || scene.InnerWall2.activeSelf || scene.EnemyA.activeSelf || scene.EnemyB.activeSelf);
-            Assert.Empty(scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint().Result.CollectedCoins);
+            Assert.Empty((await scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint()).CollectedCoins);
             Assert.Null(ActiveSection);
             GameObjectStateManagerComponent state = scene.Container.Resolve<GameObjectStateManagerComponent>();
             Assert.Empty(state.DeactivedTriggers);

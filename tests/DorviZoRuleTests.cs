@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using DorviZo.Controller;
 using DorviZo.Model.CoinModel;
 using DorviZo.Model.Common;
@@ -41,56 +42,56 @@ namespace Tests
         }
 
         [Fact]
-        public void HealBelowFullAddsTheWholeHeal()
+        public async Task HealBelowFullAddsTheWholeHeal()
         {
             PlayerService service = new PlayerService(new PlayerInMemoryRepository(), new IDGenerator());
-            service.CreatePlayerAsync(new PlayerDTO("PL001", 0.5, new List<StatisticDTO>())).Wait();
+            await service.CreatePlayerAsync(new PlayerDTO("PL001", 0.5, new List<StatisticDTO>()));
 
-            Assert.Equal(0.8, service.ApplyHeal(new PotionDTO("PO001", 0.3)).Result.Health, 6);
+            Assert.Equal(0.8, (await service.ApplyHeal(new PotionDTO("PO001", 0.3))).Health, 6);
         }
 
         [Fact]
-        public void EndAttemptRecordingClosesOnlyTheAttemptOfTheSectionThatHoldsThePath()
+        public async Task EndAttemptRecordingClosesOnlyTheAttemptOfTheSectionThatHoldsThePath()
         {
             PlayerService service = new PlayerService(new PlayerInMemoryRepository(), new IDGenerator());
-            service.CreatePlayerAsync(new PlayerDTO("PL001", 1, new List<StatisticDTO>())).Wait();
+            await service.CreatePlayerAsync(new PlayerDTO("PL001", 1, new List<StatisticDTO>()));
             List<MonitoringSectionDTO> sections = new List<MonitoringSectionDTO>
             {
                 new MonitoringSectionDTO("MS001", false, new List<PathDTO> { new PathDTO("PA001", Category.TYPE_A, new List<string>()) }),
                 new MonitoringSectionDTO("MS002", false, new List<PathDTO> { new PathDTO("PA002", Category.TYPE_B, new List<string>()) })
             };
-            service.StartAttemptRecording(sections[0]).Wait();
-            service.StartAttemptRecording(sections[1]).Wait();
+            await service.StartAttemptRecording(sections[0]);
+            await service.StartAttemptRecording(sections[1]);
 
-            PlayerDTO player = service.EndAttemptRecording(new PathDTO("PA002", Category.TYPE_B, new List<string>()), sections).Result;
+            PlayerDTO player = await service.EndAttemptRecording(new PathDTO("PA002", Category.TYPE_B, new List<string>()), sections);
 
             Assert.Equal(Category.TYPE_D, player.Statistics[0].Attempts.Single().TypePathChoice);
             Assert.Equal(Category.TYPE_B, player.Statistics[1].Attempts.Single().TypePathChoice);
         }
 
         [Fact]
-        public void CollectibleCollectedIgnoresAnIdThatIsNeitherAPotionNorAKnownCoin()
+        public async Task CollectibleCollectedIgnoresAnIdThatIsNeitherAPotionNorAKnownCoin()
         {
             DorviZoScene scene = DorviZoScene.Build();
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Checkpoint1);
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Entry);
             int coins = LevelController.CoinCounter;
 
-            Assert.Null(scene.Container.Resolve<IPlayerController>().CollectibleCollected(new GameObjectDTO("XX999")).Result);
+            Assert.Null(await scene.Container.Resolve<IPlayerController>().CollectibleCollected(new GameObjectDTO("XX999")));
 
             Assert.Equal(coins, LevelController.CoinCounter);
-            Assert.Empty(scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint().Result.CollectedCoins);
+            Assert.Empty((await scene.Container.Resolve<ICheckpointController>().GetActiveCheckpoint()).CollectedCoins);
         }
 
         [Fact]
-        public void OutsideASectionAHazardRecordsNoAttemptAndLeavingDeactivatesNothing()
+        public async Task OutsideASectionAHazardRecordsNoAttemptAndLeavingDeactivatesNothing()
         {
             DorviZoScene scene = DorviZoScene.Build();
 
             Engine.Trigger("OnTriggerStay2D", scene.Player, scene.Spikes);
             Engine.Trigger("OnTriggerExit2D", scene.Player, scene.Exit);
 
-            PlayerDTO player = scene.Container.Resolve<IPlayerController>().GetPlayer().Result;
+            PlayerDTO player = await scene.Container.Resolve<IPlayerController>().GetPlayer();
             Assert.Equal(0.75, player.Health);
             Assert.Empty(player.Statistics);
             Assert.True(scene.Section.activeSelf);

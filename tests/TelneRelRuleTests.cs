@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Example;
 using Newtonsoft.Json;
 using TelneRel.MonitoringSectionComponent.EnterpriseBusinessRules;

@@ -21,7 +21,7 @@ namespace Zenject
         public abstract void InstallBindings();
     }
 
-    public class Binding
+    internal class Binding
     {
         internal Type Concrete { get; set; }
         internal bool FromHierarchy { get; set; }
