@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using DorviZo.Controller;
 using DorviZo.Model.CheckpointModel.DTO;
+using DorviZo.Model.Common.DTO;
 using DorviZo.Model.MonitoringSectionModel.DTO;
 using DorviZo.Model.PlayerModel.DTO;
 using UnityEngine;
@@ -24,8 +25,8 @@ namespace Example
             DorviZoScene scene = DorviZoScene.Build();
             Step("1. Set-up");
             PrintPlayer(scene);
-            Print($"potions: {string.Join(", ", new[] { "PO001", "PO002" }.Select(id => id + " heals " + scene.Container.Resolve<IPotionController>().GetPotionByID(new DorviZo.Model.Common.DTO.GameObjectDTO(id)).Result.Heal))}");
-            Print($"hazards: {string.Join(", ", new[] { "HZ001", "HZ002" }.Select(id => id + " damages " + scene.Container.Resolve<IHazardController>().GetHazardByID(new DorviZo.Model.Common.DTO.GameObjectDTO(id)).Result.DamageOutput))}");
+            Print($"potions: {string.Join(", ", new[] { "PO001", "PO002" }.Select(id => id + " heals " + scene.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO(id)).Result.Heal))}");
+            Print($"hazards: {string.Join(", ", new[] { "HZ001", "HZ002" }.Select(id => id + " damages " + scene.Container.Resolve<IHazardController>().GetHazardByID(new GameObjectDTO(id)).Result.DamageOutput))}");
             foreach (MonitoringSectionDTO section in scene.Container.Resolve<IMonitoringSectionController>().GetAll().Result)
             {
                 Print($"section {section.ID}: paths {string.Join(", ", section.Paths.Select(path => path.ID + " (" + path.Category + ")"))}");
