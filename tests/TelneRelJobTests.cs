@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -62,7 +63,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HintsStepForwardAndBackAndEachIsCountedOnceAsSeen()
+        public void HintsStepForwardAndBackAndEachIsCountedOnceAsSeenAndARefusedStepLeavesTheCounterAsItWas()
         {
             scene = TelneRelScene.Build();
             Enter(scene.Sections[0]);
@@ -72,11 +73,21 @@ namespace Tests
             Assert.Equal("Look for the blue bubble", scene.HintText.text);
             Assert.False(scene.PrevHintButton.activeSelf);
 
+            Leave(scene.Sections[0]);
+            Assert.Throws<ArgumentException>(() => scene.HintDisplay.ShowNextHint());
+            Assert.Equal("1/3", scene.HintCounterText.text);
+            Assert.Equal("Look for the blue bubble", scene.HintText.text);
+            Enter(scene.Sections[0]);
             scene.HintDisplay.ShowNextHint();
+            Assert.Equal("2/3", scene.HintCounterText.text);
+
             scene.HintDisplay.ShowNextHint();
             Assert.Equal("The exit is behind the bubbles", scene.HintText.text);
             Assert.False(scene.NextHintButton.activeSelf);
 
+            Leave(scene.Sections[0]);
+            Assert.Throws<ArgumentException>(() => scene.HintDisplay.ShowPrevHint());
+            Enter(scene.Sections[0]);
             scene.HintDisplay.ShowPrevHint();
             Assert.Equal("2/3", scene.HintCounterText.text);
             Assert.True(scene.NextHintButton.activeSelf && scene.PrevHintButton.activeSelf);

@@ -65,8 +65,9 @@ namespace TelneRel.UnityInteractionComponent.View
         /// </summary>
         public void ShowNextHint()
         {
+            HintDTO hintDTO = this.controller.GetActiveMonitoringSectionNextHint(this.currentHint);
             this.currentHintNumber++;
-            Display(this.controller.GetActiveMonitoringSectionNextHint(this.currentHint));
+            Display(hintDTO);
         }
 
         /// <summary>
@@ -74,8 +75,9 @@ namespace TelneRel.UnityInteractionComponent.View
         /// </summary>
         public void ShowPrevHint()
         {
+            HintDTO hintDTO = this.controller.GetActiveMonitoringSectionPrevHint(this.currentHint);
             this.currentHintNumber--;
-            Display(this.controller.GetActiveMonitoringSectionPrevHint(this.currentHint));
+            Display(hintDTO);
         }
 
         private void Display(HintDTO hintDTO)
