@@ -133,7 +133,7 @@ namespace Example
             Engine.Add<StateMachineBehaviourAutoInjecter>(scene.TimedPlatform);
             Engine.Listen(scene.TimedPlatform, onLandingOnTimedPlatform, countDown.StartPlatformAnimation);
             scene.Elevator = Engine.Spawn("X-Axis Elevator", null, 50, 0);
-            Engine.Add<MovingPlatform>(scene.Elevator, ("axis", new Vector3(1, 0, 0)), ("speed", 5f));
+            Engine.Add<MovingPlatform>(scene.Elevator, ("axis", new Vector3(1, 0, 0)), ("speed", 5f), ("runLength", 0.5f));
             scene.ElevatorPlatform = Trigger("Platform", scene.Elevator);
             scene.BottomDetector = Trigger("Bottom Detector", scene.Elevator);
             scene.Crate = Trigger("Crate", null);

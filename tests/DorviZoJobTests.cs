@@ -102,7 +102,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MovingPlatformTurnsRoundAndCarriesThePlayer()
+        public void MovingPlatformTurnsRoundAtTheEndsOfItsRunAndAtItsBottomDetectorAndCarriesThePlayer()
         {
             float start = scene.Elevator.transform.position.x;
             Engine.Frame();
@@ -121,6 +121,13 @@ namespace Tests
 
             Assert.Null(scene.Player.transform.parent);
             Assert.Equal(player - 0.1f, scene.Player.transform.position.x, 4);
+            Assert.Equal(start + 0.1f, scene.Elevator.transform.position.x, 4);
+
+            for (int frame = 0; frame < 5; frame++)
+            {
+                Engine.Frame();
+            }
+            Assert.Equal(start + 0.4f, scene.Elevator.transform.position.x, 4);
         }
 
         [Fact]

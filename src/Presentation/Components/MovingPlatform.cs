@@ -13,10 +13,21 @@ namespace DorviZo.View
         [SerializeField]
         private float speed;
 
+        // How far it runs along its axis from where it stands when the scene starts
+        [SerializeField]
+        private float runLength;
+
         private float direction = 1f;
 
+        private float travelled;
+
         public void Update(){
+            float step = speed * direction * Time.deltaTime;
+            if (travelled + step > runLength || travelled + step < 0){
+                ToggleDirection();
+            }
             transform.position = transform.position + axis * (speed * direction * Time.deltaTime);
+            travelled += speed * direction * Time.deltaTime;
         }
 
         /// <summary>
