@@ -88,7 +88,13 @@ namespace Example
             Print($"elevator x after turning round: {scene.Elevator.transform.position.x:F2}");
 
             Step("5. The elevator runs on by itself for seven frames: it turns round at either end of its 0.5 run");
-            Print("elevator x: " + string.Join(", ", Enumerable.Range(0, 7).Select(frame => { Engine.Frame(); return $"{scene.Elevator.transform.position.x:F2}"; })));
+            List<string> positions = new List<string>();
+            for (int frame = 0; frame < 7; frame++)
+            {
+                Engine.Frame();
+                positions.Add($"{scene.Elevator.transform.position.x:F2}");
+            }
+            Print("elevator x: " + string.Join(", ", positions));
 
             Step("5. The player lands on the elevator, rides it for two frames, then leaves it");
             scene.Player.transform.position = scene.ElevatorPlatform.transform.position + new Vector3(0, 1, 0);
