@@ -29,16 +29,21 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => new DamageOutput(-0.1));
             Assert.Throws<ArgumentException>(() => new MoveSpeed(-1));
             Assert.Throws<ArgumentException>(() => new Coin(new ID("CO001"), null));
+            Assert.Throws<ArgumentException>(() => new Category(null));
+            Assert.Throws<ArgumentException>(() => new Category("Short Path"));
         }
 
         [Fact]
-        public void PlayerInMemoryRepositoryRefusesASecondPlayer()
+        public void PlayerRepositoriesKeepTheFirstPlayerAndRefuseASecond()
         {
-            PlayerInMemoryRepository repository = new PlayerInMemoryRepository();
-            repository.Save(new Player(new ID("PL001"), new Health(1), new List<Statistic>()));
+            foreach (IPlayerRepository repository in new IPlayerRepository[] { new PlayerInMemoryRepository(), new PlayerFileRepository("player.json") })
+            {
+                repository.Save(new Player(new ID("PL001"), new Health(1), new List<Statistic>()));
 
-            Assert.Throws<ArgumentException>(() => repository.Save(new Player(new ID("PL002"), new Health(1), new List<Statistic>())));
-            Assert.Equal("PL001", repository.GetPlayer().ID.Value);
+                Assert.Throws<ArgumentException>(() => repository.Save(new Player(new ID("PL002"), new Health(1), new List<Statistic>())));
+                Assert.Equal("PL001", repository.GetPlayer().ID.Value);
+            }
+            Assert.Contains("PL001", DataFile("player.json"));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace DorviZo.Model.Common
         //Constructores
         public Category(string text) 
         {
-            if(text == null && !text.Equals(TYPE_A) && !text.Equals(TYPE_B) && !text.Equals(TYPE_C) && !text.Equals(TYPE_D))
+            if(text == null || !text.Equals(TYPE_A) && !text.Equals(TYPE_B) && !text.Equals(TYPE_C) && !text.Equals(TYPE_D))
             {
                 throw new ArgumentException("The type is invalid.");
             }

@@ -17,7 +17,7 @@ namespace DorviZo.Model.PlayerModel.Repository
                 throw new ArgumentException("A player entity is already persisted in JSON file;");
             }
 
-            entities[0] = entity;
+            entities.Add(entity);
 
             SaveChanges();
         }
