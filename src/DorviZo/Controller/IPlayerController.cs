@@ -15,7 +15,7 @@ namespace DorviZo.Controller
         Task<PlayerDTO> CollectibleCollected(GameObjectDTO gameObjectDTO);
         Task<PlayerDTO> ResetHealth();
         Task<PlayerDTO> StartAttemptRecording(MonitoringSectionDTO monitoringSectionDTO);
-        Task<PlayerDTO> EndAttemptRecording(PathDTO monitoringSectionDTO);
+        Task<PlayerDTO> EndAttemptRecording(PathDTO pathDTO);
         Task<PlayerDTO> RegisterRisk(GameObjectDTO gameObjectDTO);
     }
 }

@@ -164,10 +164,10 @@ namespace DorviZo.Controller{
             return await playerService.StartAttemptRecording(monitoringSectionDTO);
         }
 
-        public async Task<PlayerDTO> EndAttemptRecording(PathDTO monitoringSectionDTO)
+        public async Task<PlayerDTO> EndAttemptRecording(PathDTO pathDTO)
         {
             List<MonitoringSectionDTO> monitoringSectionDTOs = await monitoringSectionController.GetAll();
-            return await playerService.EndAttemptRecording(monitoringSectionDTO, monitoringSectionDTOs);
+            return await playerService.EndAttemptRecording(pathDTO, monitoringSectionDTOs);
         }
 
         public async Task<PlayerDTO> RegisterRisk(GameObjectDTO gameObjectDTO)
