@@ -46,9 +46,9 @@ namespace DorviZo.Model.Service
         public async Task<PlayerDTO> ApplyHeal(PotionDTO potionDTO)
         {
             var player = repository.GetPlayer();
-            if (player.Health.Value + potionDTO.Heal > 1.0)
+            if (player.Health.Value + potionDTO.Heal > Health.MAX_VALUE)
             {
-                player.UpdateHealth(new Health(1.0));
+                player.UpdateHealth(new Health(Health.MAX_VALUE));
             }
             else
             {
@@ -62,7 +62,7 @@ namespace DorviZo.Model.Service
         {
             var player = repository.GetPlayer();
 
-            player.UpdateHealth(new Health(1.0));
+            player.UpdateHealth(new Health(Health.MAX_VALUE));
             player.Statistics.Last().UpdateTotalDeaths(new Data(player.Statistics.Last().TotalDeaths.Value + 1));
 
             repository.Update(player);
