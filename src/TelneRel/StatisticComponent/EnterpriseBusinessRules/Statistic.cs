@@ -266,8 +266,7 @@ namespace TelneRel.StatisticComponent.EnterpriseBusinessRules
 
             foreach(float interactionTime in this.criticalPositionDecisionTimeList)
             {
-                int temporaryAuxiliaryValue = (int)interactionTime;
-                sumInteractionTimes += temporaryAuxiliaryValue;
+                sumInteractionTimes += (int)interactionTime;
             }
 
             UnityEngine.Debug.Log(numberCriticalPositions);
