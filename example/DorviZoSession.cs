@@ -18,12 +18,12 @@ namespace Example
     {
         public static void Play()
         {
-            Step("1. Set-up with a potion list whose ids and heal values differ in count");
+            Step("Set-up with a potion list whose ids and heal values differ in count");
             DorviZoScene.Build(new List<double> { 0.3 });
 
             UnityEngine.Random.InitState(7);
             DorviZoScene scene = DorviZoScene.Build();
-            Step("1. Set-up");
+            Step("Set-up");
             PrintPlayer(scene);
             Print($"potions: {string.Join(", ", new[] { "PO001", "PO002" }.Select(id => id + " heals " + scene.Container.Resolve<IPotionController>().GetPotionByID(new GameObjectDTO(id)).Result.Heal))}");
             Print($"hazards: {string.Join(", ", new[] { "HZ001", "HZ002" }.Select(id => id + " damages " + scene.Container.Resolve<IHazardController>().GetHazardByID(new GameObjectDTO(id)).Result.DamageOutput))}");
@@ -32,54 +32,54 @@ namespace Example
                 Print($"section {section.ID}: paths {string.Join(", ", section.Paths.Select(path => path.ID + " (" + path.Category + ")"))}");
             }
 
-            Step("8. Risk triggers armed at random at start");
+            Step("Risk triggers armed at random at start");
             Print($"Trap 1 armed: {scene.Trap1.activeSelf}; Trap 2 armed: {scene.Trap2.activeSelf}");
 
-            Step("9. The player reaches checkpoint CP001");
+            Step("The player reaches checkpoint CP001");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Checkpoint1);
             PrintCheckpoints(scene);
 
-            Step("7. The player enters monitoring section MS001");
+            Step("The player enters monitoring section MS001");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Entry);
             Print($"active section: {ActiveSection(scene)}; entry trigger active: {scene.Entry.activeSelf}");
             Print($"outer wall active: {scene.OuterWall.activeSelf}; Enemy A active: {scene.EnemyA.activeSelf}");
             PrintAttempts(scene);
 
-            Step("2. The player touches the spikes HZ001");
+            Step("The player touches the spikes HZ001");
             Engine.Trigger("OnTriggerStay2D", scene.Player, scene.Spikes);
             PrintPlayer(scene);
             PrintAttempts(scene);
 
-            Step("4. The player collects potion PO001 (heals 0.3)");
+            Step("The player collects potion PO001 (heals 0.3)");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Potion1);
             PrintPlayer(scene);
             Print($"PO001 visible: {scene.Potion1.activeSelf}");
             PrintCheckpoints(scene);
 
-            Step("4. The player collects coin CO001");
+            Step("The player collects coin CO001");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Coin1);
             Print($"CO001 visible: {scene.Coin1.activeSelf}; level coin count: {LevelController.CoinCounter}");
             PrintCheckpoints(scene);
             PrintAttempts(scene);
 
-            Step("3. The player steps on the poison trigger; poison particles enter, one inside the player's collider, one far off");
+            Step("The player steps on the poison trigger; poison particles enter, one inside the player's collider, one far off");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.PoisonTrigger);
             Print($"poison active: {scene.Poison.activeSelf}; poison platform active: {scene.PoisonPlatform.activeSelf}");
             Engine.ParticlesEnter(scene.PoisonParticles, scene.Player.transform.position, new Vector3(100, 100, 0));
             PrintPlayer(scene);
 
-            Step("7. The player takes the hard path PA001: lock-path trigger, then the enemy trigger");
+            Step("The player takes the hard path PA001: lock-path trigger, then the enemy trigger");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.LockPathHard);
             Print($"inner walls active: {scene.InnerWall1.activeSelf}, {scene.InnerWall2.activeSelf}");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.EnemyTrigger);
             Print($"Enemy B active: {scene.EnemyB.activeSelf}");
 
-            Step("8. The player touches the armed risk triggers");
+            Step("The player touches the armed risk triggers");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Trap1);
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Trap2);
             PrintAttempts(scene);
 
-            Step("5. The elevator moves for three frames, its Bottom Detector touches the player, then three more frames");
+            Step("The elevator moves for three frames, its Bottom Detector touches the player, then three more frames");
             Print($"elevator x: {scene.Elevator.transform.position.x:F2}");
             Frames(3);
             Print($"elevator x: {scene.Elevator.transform.position.x:F2}");
@@ -87,7 +87,7 @@ namespace Example
             Frames(3);
             Print($"elevator x after turning round: {scene.Elevator.transform.position.x:F2}");
 
-            Step("5. The elevator runs on by itself for seven frames: it turns round at either end of its 0.5 run");
+            Step("The elevator runs on by itself for seven frames: it turns round at either end of its 0.5 run");
             List<string> positions = new List<string>();
             for (int frame = 0; frame < 7; frame++)
             {
@@ -96,7 +96,7 @@ namespace Example
             }
             Print("elevator x: " + string.Join(", ", positions));
 
-            Step("5. The player lands on the elevator, rides it for two frames, then leaves it");
+            Step("The player lands on the elevator, rides it for two frames, then leaves it");
             scene.Player.transform.position = scene.ElevatorPlatform.transform.position + new Vector3(0, 1, 0);
             Engine.Collide("OnCollisionEnter2D", scene.Player, scene.ElevatorPlatform);
             Print($"player x: {scene.Player.transform.position.x:F2}, riding: {scene.Player.transform.parent?.name}");
@@ -106,7 +106,7 @@ namespace Example
             Frames(2);
             Print($"player x after leaving: {scene.Player.transform.position.x:F2}, riding: {scene.Player.transform.parent?.name ?? "nothing"}");
 
-            Step("6. A crate lands on timed platform TP001, then the player; the countdown animation ends");
+            Step("A crate lands on timed platform TP001, then the player; the countdown animation ends");
             Animator animator = scene.TimedPlatform.GetComponent<Animator>();
             Engine.Collide("OnCollisionEnter2D", scene.Crate, scene.TimedPlatform);
             Print($"after the crate: countdown started: {animator.GetBool("isOnTop")}");
@@ -115,7 +115,7 @@ namespace Example
             Engine.EndState(animator);
             Print($"TP001 active: {scene.TimedPlatform.activeSelf}");
 
-            Step("2/10. The player stays on the spikes for four more touches: its health reaches zero, it dies and respawns at CP001");
+            Step("The player stays on the spikes for four more touches: its health reaches zero, it dies and respawns at CP001");
             scene.Player.transform.position = new Vector3(12, 0, 0);
             for (int touch = 0; touch < 4; touch++)
             {
@@ -129,21 +129,21 @@ namespace Example
             Print($"active section: {ActiveSection(scene)}; Trap 1 armed: {scene.Trap1.activeSelf}; Trap 2 armed: {scene.Trap2.activeSelf}");
             PrintCheckpoints(scene);
 
-            Step("7. The player enters MS001 again and leaves it by the easy path PA002");
+            Step("The player enters MS001 again and leaves it by the easy path PA002");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Entry);
             Engine.Trigger("OnTriggerExit2D", scene.Player, scene.ExitPathEasy);
             PrintAttempts(scene);
 
-            Step("7. The player leaves the section");
+            Step("The player leaves the section");
             Engine.Trigger("OnTriggerExit2D", scene.Player, scene.Exit);
             Print($"active section: {ActiveSection(scene)}; MS001 active: {scene.Section.activeSelf}");
 
-            Step("9. The player reaches checkpoint CP002");
+            Step("The player reaches checkpoint CP002");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Checkpoint2);
             PrintCheckpoints(scene);
 
             string csv = Path.Combine(Application.persistentDataPath, DorviZoScene.CsvFileName);
-            Step($"11. Statistics CSV: {csv}");
+            Step($"Statistics CSV: {csv}");
             Console.WriteLine(File.ReadAllText(csv));
         }
 

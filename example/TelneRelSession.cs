@@ -18,25 +18,25 @@ namespace Example
 
         public static void Play()
         {
-            Step("1. Set-up with a section whose hint ids and hint texts differ in count");
+            Step("Set-up with a section whose hint ids and hint texts differ in count");
             TelneRelScene.Build(leaveOutHintID: true);
             Print($"sections persisted: {Read("monitoring_section_data.json").Count}; statistics: {Read("statistic_data.json").Count}; players: {Read("player_data.json").Count}");
 
             TelneRelScene scene = TelneRelScene.Build();
-            Step("1. Set-up");
+            Step("Set-up");
             Print($"sections persisted: {Read("monitoring_section_data.json").Count}; statistics: {Read("statistic_data.json").Count}; players: {Read("player_data.json").Count}");
             foreach (JToken section in Read("monitoring_section_data.json"))
             {
                 Print($"{section["ID"]}: {section["HintList"].Count()} hints, critical positions [{string.Join(", ", section["CriticalPositionList"].Select(position => position["ID"]))}], checkpoints [{string.Join(", ", section["Checkpoints"]?.Select(checkpoint => checkpoint["ID"]) ?? new JToken[0])}]");
             }
 
-            Step("2. A crate, then the player, enter MS001");
+            Step("A crate, then the player, enter MS001");
             Engine.Trigger("OnTriggerEnter2D", scene.Crate, scene.Sections[0]);
             Print($"after the crate: active section {ActiveSection(scene)}; tips button shown: {scene.TipsButton.activeSelf}");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Sections[0]);
             Print($"after the player: active section {ActiveSection(scene)}; tips button shown: {scene.TipsButton.activeSelf}");
 
-            Step("3. The tips button opens the hints; next, next, previous");
+            Step("The tips button opens the hints; next, next, previous");
             scene.HintDisplay.ShowFirstHint();
             PrintHint(scene);
             scene.HintDisplay.ShowNextHint();
@@ -47,30 +47,30 @@ namespace Example
             PrintHint(scene);
             Print($"hints seen: [{string.Join(", ", Statistic("MS001")["SeenHintIDList"])}]");
 
-            Step("4. The player takes 120 ms to decide at CR101 and 60 ms at CR102");
+            Step("The player takes 120 ms to decide at CR101 and 60 ms at CR102");
             Decide(scene, "CR101", 120);
             Decide(scene, "CR102", 60);
             JToken statistic = Statistic("MS001");
             Print($"interactions: {statistic["TotalCriticalPositionInteractions"]}; decision times: [{string.Join(", ", statistic["CriticalPositionDecisionTimeList"].Select(time => $"{(float)time:0}"))}] ms");
 
-            Step("2. The player leaves MS001: its statistic is compiled");
+            Step("The player leaves MS001: its statistic is compiled");
             Engine.Trigger("OnTriggerExit2D", scene.Player, scene.Sections[0]);
             Print($"active section {ActiveSection(scene)}; tips button shown: {scene.TipsButton.activeSelf}");
             PrintStatistic("MS001");
 
-            Step("2. The player crosses MS002, which has no critical position");
+            Step("The player crosses MS002, which has no critical position");
             Engine.Trigger("OnTriggerEnter2D", scene.Player, scene.Sections[1]);
             Engine.Trigger("OnTriggerExit2D", scene.Player, scene.Sections[1]);
             Print($"active section {ActiveSection(scene)}");
             PrintStatistic("MS002");
 
-            Step("5. The player crosses MS003 by CK001 and CK002, and MS004 by CK003 and CK004");
+            Step("The player crosses MS003 by CK001 and CK002, and MS004 by CK003 and CK004");
             Cross(scene, 2, "CK001", "CK002");
             Cross(scene, 3, "CK003", "CK004");
             PrintStatistic("MS003");
             PrintStatistic("MS004");
 
-            Step("7. The session's files in " + Application.persistentDataPath);
+            Step("The session's files in " + Application.persistentDataPath);
             foreach (string file in files)
             {
                 Console.WriteLine($"--- {file}");
