@@ -12,18 +12,15 @@ namespace DorviZo.Model.CheckpointModel.Repository
     
         public Checkpoint GetActiveCheckpoint()
         {
-            Checkpoint checkpoint = null;
-            foreach (Checkpoint dbc in GetAll())
+            foreach (Checkpoint checkpoint in GetAll())
             {
-                if (dbc.Status.Value == true)
+                if (checkpoint.Status.Value == true)
                 {
-                    checkpoint = dbc;
                     return checkpoint;
                 }
                     
             }
-            checkpoint = null;
-            return checkpoint;
+            return null;
         }
     }
 }
