@@ -140,6 +140,7 @@ namespace Tests
 
             StatisticDTO damaged = JsonConvert.DeserializeObject<StatisticDTO>(router.UpdateDamageTakenInActiveMonitoringSection(JsonConvert.SerializeObject(new EnemyDTO("EN001", 0.25f))));
             StatisticDTO died = JsonConvert.DeserializeObject<StatisticDTO>(router.RegisterDeathInActiveMonitoringSection());
+            StatisticDTO nothingRecorded = JsonConvert.DeserializeObject<StatisticDTO>(router.CompileActiveSectionStatisticalData());
             router.RegisterDistanceFromEnemy(2);
             router.RegisterDistanceFromEnemy(4);
             router.RegisterDistanceFromObstacle(1.5f);
@@ -148,6 +149,7 @@ namespace Tests
             Assert.Equal("MS005", damaged.MonitoringSectionID);
             Assert.Equal(0.25f, damaged.TotalHealthLost);
             Assert.Equal(1, died.TotalDeaths);
+            Assert.Equal(new[] { 0f, 0f, 0f }, new[] { nothingRecorded.AverageCriticalPositionDecisionTime, nothingRecorded.AverageDistanceFromEnemies, nothingRecorded.AverageDistanceFromObstacles });
             Assert.Equal(3f, compiled.AverageDistanceFromEnemies);
             Assert.Equal(1.5f, compiled.AverageDistanceFromObstacles);
         }

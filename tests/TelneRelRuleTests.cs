@@ -101,7 +101,7 @@ namespace Tests
 
             Statistic untouched = new Statistic("ST002", "MS002");
             untouched.CalculateAverageDecisionTime(0);
-            Assert.True(float.IsNaN(untouched.AverageCriticalPositionDecisionTime));
+            Assert.Equal(0f, untouched.AverageCriticalPositionDecisionTime);
         }
     }
 }

@@ -272,11 +272,11 @@ namespace TelneRel.StatisticComponent.EnterpriseBusinessRules
             UnityEngine.Debug.Log(numberCriticalPositions);
             if(this.totalCriticalPositionInteractions >= numberCriticalPositions)
             {
-                this.averageCriticalPositionDecisionTime = sumInteractionTimes / numberCriticalPositions;
+                this.averageCriticalPositionDecisionTime = numberCriticalPositions > 0 ? sumInteractionTimes / numberCriticalPositions : 0;
             }
             else
             {
-                this.averageCriticalPositionDecisionTime = sumInteractionTimes / this.totalCriticalPositionInteractions;
+                this.averageCriticalPositionDecisionTime = this.totalCriticalPositionInteractions > 0 ? sumInteractionTimes / this.totalCriticalPositionInteractions : 0;
             }
         }
 
@@ -317,7 +317,7 @@ namespace TelneRel.StatisticComponent.EnterpriseBusinessRules
                 sumDistanceFromEnemies += distance;
             }
 
-            this.averageDistanceFromEnemies = sumDistanceFromEnemies / this.distanceFromEnemyList.Count;
+            this.averageDistanceFromEnemies = this.distanceFromEnemyList.Count > 0 ? sumDistanceFromEnemies / this.distanceFromEnemyList.Count : 0;
         }
 
         public void UpdateNumberEnemiesEncountered()
@@ -347,7 +347,7 @@ namespace TelneRel.StatisticComponent.EnterpriseBusinessRules
                 sumDistanceFromObstacles += distance;
             }
 
-            this.averageDistanceFromObstacles = sumDistanceFromObstacles / this.distanceFromObstacleList.Count;
+            this.averageDistanceFromObstacles = this.distanceFromObstacleList.Count > 0 ? sumDistanceFromObstacles / this.distanceFromObstacleList.Count : 0;
         }
 
         public void UpdateNumberObstaclesEncountered()
