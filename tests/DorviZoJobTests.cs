@@ -238,12 +238,19 @@ namespace Tests
             Enter(scene.Entry);
             Leave(scene.ExitPathEasy);
 
-            string[] rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, DorviZoScene.CsvFileName));
+            string csvPath = Path.Combine(Application.persistentDataPath, DorviZoScene.CsvFileName);
+            string[] rows = File.ReadAllLines(csvPath);
 
             Assert.Equal(3, rows.Length);
             Assert.StartsWith("MonitoringSectionID;AttemptID;", rows[0]);
             Assert.Matches("^MS001;AT000;.*;1;Hard Path;0;0;1$", rows[1]);
             Assert.Matches("^MS001;AT001;.*;0;Easy Path;0;0;1$", rows[2]);
+
+            File.Delete(csvPath);
+            Directory.CreateDirectory(csvPath);
+            Enter(scene.Entry);
+            Leave(scene.ExitPathEasy);
+            Assert.StartsWith("Error creating CSV file: ", ErrorLog);
         }
     }
 }

@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.WriteLine(message);
 
+        public static void LogError(object message) => Console.Error.WriteLine(message);
+
         public static void LogException(Exception exception) => Console.WriteLine($"{exception.GetType().Name}: {exception.Message}");
     }
 

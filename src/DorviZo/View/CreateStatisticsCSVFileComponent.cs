@@ -46,7 +46,7 @@ namespace DorviZo.View
                 Console.WriteLine("CSV file created successfully.");
             }
             catch (Exception ex){
-                Console.WriteLine("Error creating CSV file: " + ex.Message);
+                Debug.LogError("Error creating CSV file: " + ex.Message);
             }
         }
     }
